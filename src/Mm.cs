@@ -221,7 +221,7 @@ public class MM {
 		// of start and end: each pass moves it by the current step of 0.2 in total, and once a
 		// step overshoots, that step is undone and the step shrinks tenfold. The loop ends when
 		// the step falls below VSKON.
-		while(!(dy<VSKON && dx<VSKON))/* zpresneni */
+		while(!(Math.Abs(dy)<VSKON && Math.Abs(dx)<VSKON))/* zpresneni */
 		{
 		w[2]+=dy*znam;w[3]+=dx*znam;
 		d1=Hypotf(w[2],w[3]);d2=Hypotf(w[0]-w[2],w[1]-w[3]);
