@@ -791,7 +791,7 @@ public class MM {
 
 		if(KruPri(pomex,pomey,pomer,x1,y1,Dln(pp1[1],pp1[0]),ref pomapx,ref pomapy,ref pomapr,ref pomar))
 		{
-		 if(SbKrPr(x2,y2,ref pp2,x1,y1,pp1[0],pp1[1],ref vx1,ref vy1,0)) return 0;
+		 if(SbKrPr(pomex,pomey,ref pp2,x1,y1,pp1[0],pp1[1],ref vx1,ref vy1,0)) return 0;
 		 j=k=10000.0;
 		 if(BodnaPri((int)(pomapx+0.5),(int)(pomapy+0.5),(int)(x1+0.5),(int)(y1+0.5),(int)(pp1[0]+0.5),(int)(pp1[1]+0.5)))
 		  j=VzdaPrvB(x2,y2,ref pp2,pomapx,pomapy,1000000,ref xx,ref yy);
