@@ -1150,13 +1150,13 @@ public class MM {
 	}//Rot
 	  /// <summary>
 	  /// Rotation by a given sine and cosine. The centre pair is rotated only for arcs, and nothing
-	  /// rotates when s is 0.
+	  /// rotates when s is 0 and c is 1.
 	  /// </summary>
 	  public void Frot(ref double[] w,int mx,int my,double s,double c,int blok)/*x=w*cos-erf*sin; y=erf*cos+w*sin;*/
 	  {
 		if(mx!=0) { w[1]=-w[1]; w[3]=-w[3];if(Math.Abs(w[4])==1) w[4]=-w[4];}
 		if(my!=0) { w[0]=-w[0]; w[2]=-w[2];if(Math.Abs(w[4])==1) w[4]=-w[4];}
-		if(s!=0)
+		if(s!=0 || c!=1)
 		{
 		  double w0;
 			  w[1]=w[0]*s+(w0=w[1])*c; w[0]=w[0]*c-w0*s;

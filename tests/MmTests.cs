@@ -198,6 +198,9 @@ public class MmTests {
 		double[] p={1,0,2,3,0};
 		mm.Frot(ref p,0,0,1,0,0);
 		Assert.Equal(new double[]{0,1,2,3,0},p);
+		// a half turn given as sine 0, cosine -1
+		mm.Frot(ref p,0,0,0,-1,0);
+		Assert.Equal(new double[]{0,-1,2,3,0},p);
 		w=Horni();
 		mm.Frot(ref w,1,0,1,0,0);
 		Assert.Equal(new double[]{0,-10,0,-5,-1},w);
