@@ -565,7 +565,7 @@ public class MM {
 		 if(p2[4]==1.0) u2=(u2+M_PI)%M_PI_C;
 		}
 		if(Math.Abs(u1-u2)<SKON) return 0;
-		if(Math.Abs(u1-u2)>6.283175307179587) return 0;
+		if(Math.Abs(u1-u2)>M_PI_C-SKON) return 0;
 		if(Math.Abs(u1-u2)<SKON || u1<u2) return u1-u2+M_PI_C;
 		return u1-u2;
 	}//UhpObec
@@ -972,7 +972,7 @@ public class MM {
 		}
 		// A slope near zero is first solved as exactly horizontal. If that finds nothing, the
 		// original tiny slope is retried below.
-		if(Math.Abs(k)<1.0000000000000002e-6)
+		if(Math.Abs(k)<SKON/10)
 		{
 		 tk=1;sk=k;k=0.0;
 		}
