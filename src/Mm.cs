@@ -262,10 +262,10 @@ public class MM {
 	}//Okrd
 	private long okrl(double w,int l)
 	{
-		double b=Math.Pow(10.0,(double)l);
+		double b=Math.Pow(10.0,l);
 		long a=(long)((w*b)+0.5*MSign(1.0,w));
 
-		return (long)((double)a/b);
+		return (long)(a/b);
 	}//okrl
 
 
@@ -927,7 +927,7 @@ public class MM {
 			// either side.
 			b=(c*c+a*a-e*e)/(2*a*c);
 
-			if(Math.Abs(b)>1) b=MSign(1,(double)b);
+			if(Math.Abs(b)>1) b=MSign(1,b);
 			// When the triangle is almost degenerate, the cosine is forced to 0 or ±1. This keeps
 			// Acos away from rounding just past the valid range.
 			if(a+e-c <SKON || a+c-e <SKON || c+e-a<SKON)
@@ -942,10 +942,10 @@ public class MM {
 			b=Math.Acos(b);
 
 			c=Pouhel(x2-x1,y2-y1);
-			tx1=(double)(x1+Math.Cos(c+b)*a);
-			ty1=(double)(y1+Math.Sin(c+b)*a);
-			tx2=(double)(x1+Math.Cos(c-b)*a);
-			ty2=(double)(y1+Math.Sin(c-b)*a);
+			tx1=x1+Math.Cos(c+b)*a;
+			ty1=y1+Math.Sin(c+b)*a;
+			tx2=x1+Math.Cos(c-b)*a;
+			ty2=y1+Math.Sin(c-b)*a;
 			return true;
 		}
 		return false;
@@ -993,8 +993,8 @@ public class MM {
 		  {
 		   d2=Math.Sqrt(d2);
 		   kd=2+2*k*k;
-		   s=(-2*k*a+d2)/kd;tx1=(double)(s+x1);ty1=(double)(k*s-k*dx+dy+y1);
-		   u=(-2*k*a-d2)/kd;tx2=(double)(u+x1);ty2=(double)(k*u-k*dx+dy+y1);
+		   s=(-2*k*a+d2)/kd;tx1=s+x1;ty1=k*s-k*dx+dy+y1;
+		   u=(-2*k*a-d2)/kd;tx2=u+x1;ty2=k*u-k*dx+dy+y1;
 		   if(Math.Abs(kk)>10)
 		   {
 			Swap(ref tx1,ref ty1);
@@ -1019,8 +1019,8 @@ public class MM {
 		  {
 		   d2=Math.Sqrt(d2);
 		   kd=2+2*k*k;
-		   s=(-2*k*a+d2)/kd;tx1=(double)(s+x1);ty1=(double)(k*s-k*dx+dy+y1);
-		   u=(-2*k*a-d2)/kd;tx2=(double)(u+x1);ty2=(double)(k*u-k*dx+dy+y1);
+		   s=(-2*k*a+d2)/kd;tx1=s+x1;ty1=k*s-k*dx+dy+y1;
+		   u=(-2*k*a-d2)/kd;tx2=u+x1;ty2=k*u-k*dx+dy+y1;
 		   if(Math.Abs(kk)>10)
 		   {
 			Swap(ref tx1,ref ty1);
