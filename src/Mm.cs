@@ -249,16 +249,13 @@ public class MM {
 	/// </summary>
 	public double Okrd(double w,int L)
 	{
-		double okr;
 		double[] a={VSKON,1e-9,1e-8,1e-7,1e-6,1e-5,1e-4,0.001,0.01,0.1,1.0,10.0,100.0,1000.0,10000.0,100000.0,1000000.0,10000000.0,1e8,1e9,1e10};
 		double aa=a[10+L];
 		long ok;
 
 		if(w>0.0) ok=(long)(w*aa+0.5);
 		else ok=(long)(w*aa-0.5);
-		okr=(double)ok/aa;
-
-		return okr;
+		return ok/aa;
 	}//Okrd
 	private long okrl(double w,int l)
 	{
@@ -576,7 +573,6 @@ public class MM {
 		double uh1=0,uh2=0;
 
 		double[] pp1=new double[5],pp2=new double[5];
-		double ss=-SKON;
 
 		r1=Hypotf(w1[2],w1[3]);r2=Hypotf(w2[2],w2[3]);
 		if(StejBody( x1,x2,y1,y2 )&& FsF(r1,r2)) return 1;
@@ -600,7 +596,7 @@ public class MM {
 		 if(!(w2[0]==0 && w2[1]==0))
 		  uh2=0;
 
-		if(u2-uh2>ss && u1-uh1>ss )
+		if(u2-uh2>-SKON && u1-uh1>-SKON )
 		{
 			 return 1;
 		}
@@ -900,7 +896,6 @@ public class MM {
 		double c,b;
 		double e;
 		int i,j;
-		double sgn;
 
 		tx1=NENI;
 		if(Math.Abs(a)<SKON || Math.Abs(bbb)<SKON) return false;
@@ -917,8 +912,7 @@ public class MM {
 		for(j=0;j<6;j++)
 		for(i=-1;i<2;i+=2)
 		{
-			sgn=i;
-			e=bbb+1e-8*j*j*j*sgn;
+			e=bbb+1e-8*j*j*j*i;
 			if(a+e-c <0) continue;
 			if(a+c-e <0) continue;
 			if(c+e-a<0) continue;
