@@ -832,13 +832,10 @@ public class MM {
 	public void Mez(ref double[] w,ref double xs,ref double ys,ref double xh,ref double yh)
 	{
 		double r,t1,t2;
-		double pi2=M_PI_2;
-		double pi=M_PI;
-		double pi324=3.0*M_PI/2.0;
-		double pi2c=M_PI_C;
-		double pi42=5.0*M_PI/2.0;
-		double pi1022=3.0*M_PI;
-		double pi2322=7.0*M_PI/2.0;
+		double pi32=3.0*M_PI/2.0;
+		double pi52=5.0*M_PI/2.0;
+		double pi3=3.0*M_PI;
+		double pi72=7.0*M_PI/2.0;
 
 		xs=ys=xh=yh=0.0;
 
@@ -847,12 +844,12 @@ public class MM {
 		if(w[4]==-1) Swap(ref t1,ref t2);
 		// t2 is lifted above t1 by 2π, so a single comparison against π/2, π, 3π/2 or their +2π
 		// versions detects which axis extremes the sweep crosses.
-		if((w[0]==0.0 && w[1]==0.0)) t2+=pi2c;
-		else if(t2<=t1) t2+=pi2c;
-		if(t2>pi2c) xh=r+w[2];
-		if(t1<pi2 &&  t2>pi2 || t2>pi42) yh=r+w[3];
-		if(t1<pi &&  t2>pi || t2>pi1022) xs=-r+w[2];
-		if(t1<pi324 &&  t2>pi324 || t2>pi2322) ys=-r+w[3];
+		if((w[0]==0.0 && w[1]==0.0)) t2+=M_PI_C;
+		else if(t2<=t1) t2+=M_PI_C;
+		if(t2>M_PI_C) xh=r+w[2];
+		if(t1<M_PI_2 &&  t2>M_PI_2 || t2>pi52) yh=r+w[3];
+		if(t1<M_PI &&  t2>M_PI || t2>pi3) xs=-r+w[2];
+		if(t1<pi32 &&  t2>pi32 || t2>pi72) ys=-r+w[3];
 		return;
 	}//Mez
 
