@@ -213,9 +213,9 @@ public class MM {
 		if(d1>d2) znam=-1;else znam=1;
 		w[2]+=dy*znam;w[3]+=dx*znam;
 
-		double xxx;
-		xxx=Hypotf(w[0]-w[2],w[1]-w[3]);
-		if((znam==1 && xxx>d2) || (znam==-1 && xxx<d2)) znam=-znam;
+		double d2krok;
+		d2krok=Hypotf(w[0]-w[2],w[1]-w[3]);
+		if((znam==1 && d2krok>d2) || (znam==-1 && d2krok<d2)) znam=-znam;
 		w[2]-=dy*znam;w[3]-=dx*znam;
 		// Refines the centre along its own direction until it lies on the perpendicular bisector
 		// of start and end: each pass moves it by the current step of 0.2 in total, and once a
