@@ -731,7 +731,7 @@ public class MM {
 	{
 		double a,b,c,e,f,g,j,k,l,m; // vzdalenosti primek,bodu,...
 		double xx=0,yy=0,pomap,pomex,pomey,pomer,pomar3;
-		double pomapx=0,pomapy=0,pomapr=0,pomar=0,vx1=0,vy1=0;
+		double pomapx=0,pomapy=0,pombx=0,pomby=0,vx1=0,vy1=0;
 		int na=0;
 		double[] pp1=new double[5],pp2=new double[5],pp3=new double[5];
 
@@ -785,14 +785,14 @@ public class MM {
 		if(pomap<pomer && pomar3<pomer)
 		 return Math.Min(f,g);//cil
 
-		if(KruPri(pomex,pomey,pomer,x1,y1,Dln(pp1[1],pp1[0]),ref pomapx,ref pomapy,ref pomapr,ref pomar))
+		if(KruPri(pomex,pomey,pomer,x1,y1,Dln(pp1[1],pp1[0]),ref pomapx,ref pomapy,ref pombx,ref pomby))
 		{
 		 if(SbKrPr(pomex,pomey,ref pp2,x1,y1,pp1[0],pp1[1],ref vx1,ref vy1,0)) return 0;
 		 j=k=10000.0;
 		 if(BodnaPri((int)(pomapx+0.5),(int)(pomapy+0.5),(int)(x1+0.5),(int)(y1+0.5),(int)(pp1[0]+0.5),(int)(pp1[1]+0.5)))
 		  j=VzdaPrvB(x2,y2,ref pp2,pomapx,pomapy,1000000,ref xx,ref yy);
-		 if(BodnaPri((int)(pomapr+0.5),(int)(pomar+0.5),(int)(x1+0.5),(int)(y1+0.5),(int)(pp1[0]+0.5),(int)(pp1[1]+0.5)))
-		  k=VzdaPrvB(x2,y2,ref pp2,pomapr,pomar,1000000,ref xx,ref yy);
+		 if(BodnaPri((int)(pombx+0.5),(int)(pomby+0.5),(int)(x1+0.5),(int)(y1+0.5),(int)(pp1[0]+0.5),(int)(pp1[1]+0.5)))
+		  k=VzdaPrvB(x2,y2,ref pp2,pombx,pomby,1000000,ref xx,ref yy);
 
 		 return Math.Min(Math.Min(f,g),Math.Min(Math.Min(j,k),Math.Min(l,m)));
 		}//KruPri
